@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void MainMenu() { }
+	static void GamePlay() { }
+	static void Story() { }
+	static void Option() { }
+}
