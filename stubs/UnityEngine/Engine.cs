@@ -72,10 +72,11 @@ namespace UnityEngine
 			for (int i = 0, n = (int)Math.Round(seconds * 60f); i < n; i++) Step();
 		}
 
-		/// <summary>Aims the mouse at the named collider, presses for one frame with one touch down, and releases.</summary>
+		/// <summary>Aims the mouse at the named collider (one in the main camera's view first), presses for one frame with one touch down, and releases.</summary>
 		public static void Tap(string name)
 		{
-			var target = colliders.FirstOrDefault(c => !c.destroyed && c.name == name);
+			var named = colliders.Where(c => !c.destroyed && c.name == name).ToList();
+			var target = named.FirstOrDefault(c => Camera.main != null && Camera.main.Sees(c.transform.position)) ?? named.FirstOrDefault();
 			if (target == null) { Console.WriteLine("Nothing to tap named " + name); return; }
 			PointAt(target.transform.position);
 			Press(true);
