@@ -3,7 +3,6 @@ using UnityEngine;
 public static partial class Scenes
 {
 	static void MainMenu() { }
-	static void GamePlay() { }
 	static void Story() { }
 	static void Option() { }
 }
