@@ -6,18 +6,19 @@ using Xunit;
 // Drives the GamePlay scene: loads it, starts the run, steers the chick by tilt, kills it.
 public static class Run
 {
-	public static ChicController Load(params (string key, int value)[] prefs)
+	public static ChicController Load(params (string key, object value)[] prefs)
 	{
 		Screen.SetResolution(1136, 640, true);
 		UnityEngine.Random.seed = 5;
 		PlayerPrefs.DeleteAll();
-		foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
+		foreach (var p in prefs)
+			if (p.value is float f) PlayerPrefs.SetFloat(p.key, f); else PlayerPrefs.SetInt(p.key, (int)p.value);
 		Play.Load("GamePlay", false);
 		return Play.Get<ChicController>("Chick");
 	}
 
 	// Taps the start text once it has grown; the run starts when it has shrunk away.
-	public static ChicController Start(params (string key, int value)[] prefs)
+	public static ChicController Start(params (string key, object value)[] prefs)
 	{
 		var chick = Load(prefs);
 		Engine.Run(0.5f);
@@ -125,14 +126,7 @@ public class GamePlayTests : IDisposable
 	[InlineData(0.2f, 1.5f, 0.3f)]
 	public void TiltSteersTheAirborneChickByTheSavedGainAndTheCameraFollows(float tilt, float gain, float step)
 	{
-		PlayerPrefs.DeleteAll();
-		PlayerPrefs.SetInt("SetTlitFirstStart", 1);
-		PlayerPrefs.SetFloat("m_fRangeTilt", gain);
-		Play.Load("GamePlay", false);
-		Engine.Run(0.5f);
-		Engine.Tap("FontStart");
-		Engine.Run(1f);
-		var chick = T("Chick");
+		var chick = Run.Start(("SetTlitFirstStart", 1), ("m_fRangeTilt", gain)).transform;
 		float x = chick.position.x;
 		Engine.Tilt(tilt);
 		Engine.Step();
@@ -205,6 +199,8 @@ public class GamePlayTests : IDisposable
 		Engine.Step();
 		Assert.Equal(name, chick.NameACmUnlock.text);
 		Assert.Equal(type == 4, Play.Get<AudioSource>("CrackSound").isPlaying);
+		Engine.Run(4f);
+		Assert.Equal(100, PlayerPrefs.GetInt(total));
 	}
 
 	// Puts a pooled pickup on the chick, handed out as FloorGenerator hands them out.
@@ -238,6 +234,11 @@ public class GamePlayTests : IDisposable
 		Assert.InRange(chick.rigidbody.velocity.y, 14.8f, 15f);
 		Assert.True(chick.rigidbody.useGravity);
 		Assert.False(chick.collider.isTrigger);
+		var next = Run.Floor.BeefGround.Concat(Run.Floor.HotdogGround).Concat(Run.Floor.PotatoGround).Concat(Run.Floor.TufuGround)
+			.OrderBy(g => Math.Abs(g.transform.position.x - chick.transform.position.x)).First().transform;
+		Run.Fly(chick, () => next.position.x, () => chick.m_nScore > 0);
+		Assert.True(chick.m_nScore > 3);
+		Assert.Equal(0, PlayerPrefs.GetInt("m_nCountJumpDouble"));
 	}
 
 	[Fact]
@@ -349,7 +350,7 @@ public class GamePlayTests : IDisposable
 	}
 
 	// Dies and waits for the end of the wave, when the rating check runs.
-	static ChicController GameOver(params (string key, int value)[] prefs)
+	static ChicController GameOver(params (string key, object value)[] prefs)
 	{
 		var chick = Run.Start(prefs);
 		Run.Die(chick);
