@@ -139,8 +139,6 @@ public static partial class Scenes
 		story.StoryScene.AddComponent<StoryScroll>();
 		story.Loading = loading;
 	}
-
-	static void GamePlay() { }
 }
 
 /// <summary>Host stand-in for the story strip's animation clip: slides left at 1 a second to x -7.79.</summary>
