@@ -116,7 +116,7 @@ public class LevelTests
 	public void PoolsWrapAndPartsHandedBackAreParkedWithTheirSlotsFreed()
 	{
 		Kitchen.Load(2);
-		Kitchen.Record(80);
+		Kitchen.Record(160);
 		var f = Kitchen.Floor;
 		foreach (var pool in Kitchen.Pools())
 		{

@@ -203,7 +203,7 @@ public class PartsOfLevelTests
 		Kitchen.Hold(0.5f);
 		Assert.InRange(basket.transform.position.y, -1.8f + 7.5f, -1.8f + 7.8f);
 		Kitchen.Hold(1);
-		Assert.Equal(13.5f, basket.transform.position.y);
+		Kitchen.Hold(0.1f, look: () => Assert.Equal(13.5f, basket.transform.position.y));
 	}
 
 	[Fact]
@@ -247,22 +247,34 @@ public class PartsOfLevelTests
 	{
 		Kitchen.Load(1, start: false);
 		var layers = new[] { Props("SubBGController1"), Props("SubBGController2") };
-		float[] y = { -8, -7 }, z = { 40, -8 };
-		var seen = layers.Select(l => l.Where(Live).ToList()).ToArray();
-		var stopped = new bool[2];
-		for (int i = 0; i < 30; i++, Engine.Step())
+		float[] y = { -8, -7 }, z = { 40, -8 }, lastX = { -20, -20 };
+		var xs = layers.Select(l => l.ToDictionary(p => p, p => -50f)).ToArray();
+		var frames = new[] { new List<int>(), new List<int>() };
+		int frame = 0;
+		Action look = () =>
+		{
 			for (int k = 0; k < 2; k++)
 			{
-				var fresh = i == 0 ? seen[k].ToList() : layers[k].Where(p => Live(p) && !seen[k].Contains(p)).ToList();
+				var fresh = layers[k].Where(p => Live(p) && p.transform.position.x != xs[k][p]).ToList();
 				Assert.True(fresh.Count <= 1);
-				if (fresh.Count == 0) { stopped[k] = true; continue; }
-				Assert.False(stopped[k]);
+				if (fresh.Count == 0) continue;
 				var at = fresh[0].transform.position;
 				Assert.InRange(at.y - y[k], -0.01f, 0.01f);
 				Assert.Equal(z[k], at.z);
-				if (i > 0) { Assert.True(at.x > seen[k].Last().transform.position.x); seen[k].Add(fresh[0]); }
+				Assert.True(at.x > lastX[k]);
+				xs[k][fresh[0]] = lastX[k] = at.x;
+				frames[k].Add(frame);
 			}
-		Assert.All(seen, row => Assert.True(row.Count >= 2 && row.Last().transform.position.x - 20 >= Kitchen.CamX));
+			frame++;
+		};
+		look();
+		Kitchen.Hold(0.5f, look: look);
+		// Before the camera moves, the row grows one prop a frame from the first frame until it reaches 20 ahead.
+		Assert.All(frames, f => Assert.Equal(Enumerable.Range(0, f.Count), f));
+		Assert.All(lastX, x => Assert.True(x - 20 >= Kitchen.CamX));
+		Kitchen.Fly(() => frame > 1200, 2, look: look);
+		// Every slot of every pool has been used.
+		Assert.All(xs, d => Assert.DoesNotContain(-50f, d.Values));
 	}
 
 	[Theory]
