@@ -108,6 +108,7 @@ public class LevelTests
 		// Each type fills its own pool from slot 0 on.
 		for (int t = 0; t < 5; t++)
 			Assert.Equal(placed.Where(p => p.type == t).Select(p => p.ground.gameObject), pools[t].Take(placed.Count(p => p.type == t)));
+		// Placing goes on, one a frame, until the last platform is 30 ahead of the camera (which started at x 3).
 		Assert.True(placed[placed.Count - 1].x - 30 >= Kitchen.CamX);
 		Assert.True(placed[placed.Count - 2].x - 30 < 3);
 	}
