@@ -240,6 +240,7 @@ public class EnemyController : MonoBehaviour {
 				}
 				if(Camera.main.transform.position.x - transform.position.x > 25){
 					m_fActiveEnemy = 0;
+					m_bCensorBasket = false;
 					GameObject.Find("FloorController").SendMessage("GetTypeEnemy",new Vector3(m_fType,m_fCountEnemy,0));
 				}
 			}

@@ -192,7 +192,7 @@ public class PartsOfLevelTests
 	}
 
 	[Fact]
-	public void TheBasketStaysUntilTheChickIsSensedThenRisesTo13_5()
+	public void TheBasketStaysUntilTheChickIsSensedRisesTo13_5AndIsHandedBackUnsensed()
 	{
 		Kitchen.Load(4);
 		var basket = Spawned(Kitchen.Floor.Basket);
@@ -204,6 +204,8 @@ public class PartsOfLevelTests
 		Assert.InRange(basket.transform.position.y, -1.8f + 7.5f, -1.8f + 7.8f);
 		Kitchen.Hold(1);
 		Kitchen.Hold(0.1f, look: () => Assert.Equal(13.5f, basket.transform.position.y));
+		Kitchen.Fly(() => basket.transform.position.x == -20);
+		Assert.False(basket.GetComponent<EnemyController>().m_bCensorBasket);
 	}
 
 	[Fact]
