@@ -8,7 +8,7 @@ public class GameCenterAchievementMetadata { public string identifier; }
 
 public class GameCenterLeaderboard { public string leaderboardId; }
 
-public enum GameCenterLeaderboardTimeScope { Today, Week, AllTime }
+public enum GameCenterLeaderboardTimeScope { AllTime }
 
 public static class GameCenterManager
 {

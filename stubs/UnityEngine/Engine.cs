@@ -91,11 +91,10 @@ namespace UnityEngine
 			Input.mousePosition = Camera.main.WorldToScreenPoint(world);
 		}
 
-		/// <summary>Presses (down for the next frame, touch held) or releases the mouse button.</summary>
+		/// <summary>Presses (down for the next frame, one touch) or releases the mouse button.</summary>
 		public static void Press(bool down)
 		{
 			if (down) Input.buttonDown = true; else Input.buttonUp = true;
-			Input.held = down;
 			Input.touchCount = down ? 1 : 0;
 		}
 

@@ -20,16 +20,15 @@ namespace UnityEngine
 		public static Vector3 mousePosition;
 		public static Vector3 acceleration;
 		public static int touchCount;
-		internal static bool buttonDown, buttonUp, held;
+		internal static bool buttonDown, buttonUp;
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 
 		public static bool GetMouseButtonDown(int button) { return button == 0 && buttonDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && buttonUp; }
-		public static bool GetMouseButton(int button) { return button == 0 && held; }
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 
 		internal static void EndFrame() { buttonDown = buttonUp = false; keysDown.Clear(); }
-		internal static void Clear() { EndFrame(); held = false; touchCount = 0; mousePosition = acceleration = Vector3.zero; }
+		internal static void Clear() { EndFrame(); touchCount = 0; mousePosition = acceleration = Vector3.zero; }
 	}
 
 	public static class PlayerPrefs
@@ -107,9 +106,9 @@ namespace UnityEngine
 
 	public class ParticleEmitter : Component { public bool emit; }
 
-	public enum WrapMode { Default, Once, Loop }
-	public enum PlayMode { StopSameLayer, StopAll }
-	public enum AnimationPlayMode { Stop, Queue, Mix }
+	public enum WrapMode { Default, Loop }
+	public enum PlayMode { StopSameLayer }
+	public enum AnimationPlayMode { Stop }
 
 	public class AnimationState { public WrapMode wrapMode; }
 
