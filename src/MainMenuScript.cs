@@ -1020,11 +1020,11 @@ public class MainMenuScript : MonoBehaviour {
 					{
 						if(ratio < 1.4f)
 						{
-							Credit.transform.position = new Vector3 (Credit.transform.position.x + ((Camera.main.aspect - 1.4f)/0.28f)*0.29000092f , -9f + ((Camera.main.aspect - 1.4f)/0.28f)*-1.5f , Credit.transform.position.z);
+							Credit.transform.position = new Vector3 (Credit.transform.position.x , -9f + ((Camera.main.aspect - 1.4f)/0.28f)*-1.5f , Credit.transform.position.z);
 						}
 						else if(ratio >= 1.4f)
 						{
-							Credit.transform.position = new Vector3 (Credit.transform.position.x + ((Camera.main.aspect - 1.5f)/0.28f)*0.29000092f , -8.5f + ((Camera.main.aspect - 1.5f)/0.28f)*-1.5f , Credit.transform.position.z);
+							Credit.transform.position = new Vector3 (Credit.transform.position.x , -8.5f + ((Camera.main.aspect - 1.5f)/0.28f)*-1.5f , Credit.transform.position.z);
 						}
 					}
 				}

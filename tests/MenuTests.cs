@@ -184,15 +184,16 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void CreditsWrapBackToTheStartAtTheTop()
+	public void CreditsWrapBackToTheirStartAtTheTopWithoutSlidingSideways()
 	{
 		Options();
-		float y0 = At("Credit").y;
+		Vector3 start = At("Credit");
 		Engine.Tap("People");
 		Engine.Run(26f);
 		Assert.True(At("Credit").y > 8f);
 		Engine.Run(0.5f);
-		Assert.InRange(At("Credit").y, y0, y0 + 0.2f);
+		Assert.InRange(At("Credit").y, start.y, start.y + 0.2f);
+		Assert.Equal(start.x, At("Credit").x);
 	}
 
 	[Fact]
