@@ -58,8 +58,7 @@ public class CheckRating : MonoBehaviour {
 		
 		if(m_nChooseNever == 0){
 		
-			// Counters are reset in memory only; the saved stack value stays as last written until
-			// a later increment.
+			// The stack starts again from 0, saved, so a later prompt waits for the count again.
 			if(m_nStackShowRate == m_nCountShowRate){
 				
 				FadeWhite.material.color = new Color(1f,1f,1f,0.5f);
@@ -75,6 +74,7 @@ public class CheckRating : MonoBehaviour {
 			
 				m_nCountShowRate = 0;
 				m_nStackShowRate = 0;
+				PlayerPrefs.SetInt("m_nStackShowRate",m_nStackShowRate);
 				
 			}else{
 				

@@ -401,6 +401,23 @@ public class GamePlayTests : IDisposable
 	}
 
 	[Fact]
+	public void AfterASecondLaterTheNextPlayHasNoPrompt()
+	{
+		var chick = GameOver(("m_nCountShowRate", 4), ("m_nStackShowRate", 4));
+		Assert.False(chick.CheckRate.m_bEndShowCheckRate);
+		Engine.Tap("Rating_Later");
+		Engine.Tap("TryAgain2");
+		var again = Play.Get<ChicController>("Chick");
+		Engine.Run(0.5f);
+		Engine.Tap("FontStart");
+		Engine.Run(1f);
+		Run.Die(again);
+		Run.Until(() => again.m_bEndingWave);
+		Assert.True(again.CheckRate.m_bEndShowCheckRate);
+		Assert.Equal(1, PlayerPrefs.GetInt("m_nStackShowRate"));
+	}
+
+	[Fact]
 	public void BackMenuReturnsToTheMainMenuAfterOneSecond()
 	{
 		GameOver(("m_nChooseNever", 1));
