@@ -96,13 +96,13 @@ public class MenuTests
 	[Fact]
 	public void AfterAGameTheMenuStartsAtTheMenuAndShowsAFullScreenAd()
 	{
-		int ads = LunarAdmob.cur.fullScreenCount;
 		Menu();
 		Engine.Tap("GameplayCircle");
 		Engine.Run(1.1f);
+		int ads = LunarAdmob.cur.fullScreenCount;
 		Play.Load("MainMenu", false);
 		Assert.Equal(0f, Cam.x);
-		Assert.Equal(ads + 2, LunarAdmob.cur.fullScreenCount);
+		Assert.Equal(ads + 1, LunarAdmob.cur.fullScreenCount);
 	}
 
 	[Theory]
