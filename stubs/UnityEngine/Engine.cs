@@ -36,10 +36,7 @@ namespace UnityEngine
 				Console.WriteLine("Level '" + scene + "' (-1) couldn't be loaded because it has not been added to the build settings.");
 				return;
 			}
-			foreach (var o in objects.ToArray()) Remove(o);
-			objects.Clear(); behaviours.Clear(); bodies.Clear(); colliders.Clear(); renderers.Clear(); cameras.Clear();
-			coroutines.Clear(); destroys.Clear();
-			Physics.ClearContacts();
+			Clear();
 			Application.loadedLevel = index;
 			Application.loadedLevelName = scene;
 			scenes[index].Value();
@@ -116,12 +113,19 @@ namespace UnityEngine
 		/// <summary>Clears the scene, the clock and the input; the game's statics stay.</summary>
 		public static void Reset()
 		{
-			foreach (var o in objects.ToArray()) Remove(o);
-			objects.Clear(); behaviours.Clear(); bodies.Clear(); colliders.Clear(); renderers.Clear(); cameras.Clear();
-			coroutines.Clear(); destroys.Clear(); pendingLevel = null;
-			Physics.ClearContacts();
+			Clear();
+			pendingLevel = null;
 			Time.time = 0; Time.deltaTime = 0;
 			Input.Clear();
+		}
+
+		// Destroys every object and forgets what the loop held for them.
+		static void Clear()
+		{
+			foreach (var o in objects.ToArray()) Remove(o);
+			objects.Clear(); behaviours.Clear(); bodies.Clear(); colliders.Clear(); renderers.Clear(); cameras.Clear();
+			coroutines.Clear(); destroys.Clear();
+			Physics.ClearContacts();
 		}
 
 		internal static void Added(Component c)
