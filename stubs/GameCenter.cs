@@ -1,6 +1,6 @@
 // Stand-in for the Game Center service plug-in (GameCenterManager, GameCenterBinding and their data):
 // holds the achievements and leaderboards the host registers, raises the loaded events, and
-// remembers what is reported and which leaderboard was shown. No service is reached.
+// remembers and prints what is reported and which leaderboard was shown. No service is reached.
 using System;
 using System.Collections.Generic;
 
@@ -33,6 +33,7 @@ public static class GameCenterBinding
 	public static void authenticateLocalPlayer()
 	{
 		authenticated = true;
+		Console.WriteLine("Game Center: signed in");
 		GameCenterManager.RaiseCategoriesLoaded(new List<GameCenterLeaderboard>(leaderboards));
 	}
 
@@ -41,7 +42,21 @@ public static class GameCenterBinding
 		GameCenterManager.RaiseAchievementMetadataLoaded(new List<GameCenterAchievementMetadata>(achievements));
 	}
 
-	public static void reportAchievement(string identifier, float percentComplete) { reportedAchievements[identifier] = percentComplete; }
-	public static void reportScore(long score, string leaderboardId) { reportedScores[leaderboardId] = score; }
-	public static void showLeaderboardWithTimeScope(GameCenterLeaderboardTimeScope timeScope) { shownLeaderboard = timeScope; }
+	public static void reportAchievement(string identifier, float percentComplete)
+	{
+		reportedAchievements[identifier] = percentComplete;
+		Console.WriteLine("Game Center: achievement " + identifier + " " + percentComplete + "%");
+	}
+
+	public static void reportScore(long score, string leaderboardId)
+	{
+		reportedScores[leaderboardId] = score;
+		Console.WriteLine("Game Center: score " + score + " to " + leaderboardId);
+	}
+
+	public static void showLeaderboardWithTimeScope(GameCenterLeaderboardTimeScope timeScope)
+	{
+		shownLeaderboard = timeScope;
+		Console.WriteLine("Game Center: leaderboard shown (" + timeScope + ")");
+	}
 }

@@ -540,9 +540,9 @@ public class GamePlayTests : IDisposable
 		Assert.True(ChicController.m_bGotoTutorialbeforeStart);
 		Engine.Run(1.5f);
 		Assert.Equal(-90.1f, Camera.main.transform.position.y, 2);
-		Engine.Tap("Back");
 		Assert.Equal(0, Tutorials.m_nCountPic);
-		for (int i = 0; i < 4; i++) Engine.Tap("Next");
+		for (int i = 0; i < 3; i++) Engine.Tap("Next");
+		Engine.Tap();
 		Assert.Equal(3, Tutorials.m_nCountPic);
 		Engine.Tap("Back");
 		Engine.Run(1f);

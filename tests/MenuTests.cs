@@ -128,9 +128,10 @@ public class MenuTests
 		Application.openedURL = null;
 		Title();
 		Engine.Tap("BG");
+		Engine.Run(0.2f);
 		Engine.Tap("Twister");
 		Assert.Null(Application.openedURL);
-		Engine.Run(1f);
+		Engine.Run(0.8f);
 		Engine.Tap("Twister");
 		Assert.Equal("http://Twitter.com/", Application.openedURL);
 	}
@@ -244,13 +245,15 @@ public class MenuTests
 		Engine.Tap("ACMCircle");
 		Engine.Run(1.5f);
 		Assert.Equal(-20.1f, At("PrevButton").x);
-		for (int i = 0; i < 9; i++) Engine.Tap("NextButton");
+		for (int i = 0; i < 8; i++) Engine.Tap("NextButton");
+		Engine.Tap();
 		Assert.Equal(8, MainMenuScript.m_nPageACM);
 		Engine.Run(2f);
 		Assert.Equal(0.17f, At("ACMNotShow24").x, 2);
 		Assert.Equal(-30.046f, At("ACMNotShow21").x, 2);
 		Assert.Equal(20f, At("NextButton").x);
-		for (int i = 0; i < 9; i++) Engine.Tap("PrevButton");
+		for (int i = 0; i < 8; i++) Engine.Tap("PrevButton");
+		Engine.Tap();
 		Assert.Equal(0, MainMenuScript.m_nPageACM);
 		Engine.Run(2f);
 		Assert.Equal(0.17f, At("ACMNotShow0").x, 2);

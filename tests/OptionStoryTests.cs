@@ -31,9 +31,10 @@ public class OptionStoryTests
 		Assert.True(At("BGMCircle").y > 10);
 		Assert.InRange(At("Credit").y, -5.2f, -4.8f);
 		Engine.Tap("BackOption1");
+		Engine.Run(1f);
 		Engine.Tap("BGMCircle");
 		Assert.Equal(-2f, At("BGMCheck").z);
-		Engine.Run(5f);
+		Engine.Run(4f);
 		Assert.InRange(At("BGMCircle").y, 0.9f, 1.08f);
 		Engine.Tap("BGMCircle");
 		Assert.Equal(-2f, At("BGMCross").z);

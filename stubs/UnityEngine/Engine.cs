@@ -39,6 +39,7 @@ namespace UnityEngine
 			Clear();
 			Application.loadedLevel = index;
 			Application.loadedLevelName = scene;
+			Console.WriteLine("Scene: " + scene);
 			scenes[index].Value();
 		}
 
@@ -69,17 +70,32 @@ namespace UnityEngine
 			for (int i = 0, n = (int)Math.Round(seconds * 60f); i < n; i++) Step();
 		}
 
-		/// <summary>Aims the mouse at the named collider (one in the main camera's view first), presses for one frame with one touch down, and releases.</summary>
-		public static void Tap(string name)
+		/// <summary>Aims the mouse at the named collider (with no name, where the mouse is), presses for one frame with one touch down, and releases.</summary>
+		public static void Tap(string name = null)
 		{
-			var named = colliders.Where(c => !c.destroyed && c.name == name).ToList();
-			var target = named.FirstOrDefault(c => Camera.main != null && Camera.main.Sees(c.transform.position)) ?? named.FirstOrDefault();
-			if (target == null) { Console.WriteLine("Nothing to tap named " + name); return; }
-			PointAt(target.transform.position);
+			if (name != null && !Aim(name)) return;
 			Press(true);
 			Step();
 			Press(false);
 			Step();
+		}
+
+		/// <summary>Moves the mouse to the named collider where it is in the main camera's view (its centre, or the nearest point of it on the screen), as a player can touch only what is on the screen.</summary>
+		public static bool Aim(string name)
+		{
+			var cam = Camera.main;
+			foreach (var c in colliders)
+			{
+				if (c.destroyed || c.name != name || cam == null) continue;
+				float h = cam.orthographicSize, w = h * cam.aspect;
+				Vector3 o = cam.transform.position, p = c.transform.position;
+				p = new Vector3(Mathf.Clamp(p.x, o.x - w, o.x + w), Mathf.Clamp(p.y, o.y - h, o.y + h), p.z);
+				if (p.x < c.min.x || p.x > c.max.x || p.y < c.min.y || p.y > c.max.y) continue;
+				PointAt(p);
+				return true;
+			}
+			Console.WriteLine("Nothing on the screen named " + name);
+			return false;
 		}
 
 		/// <summary>Moves the mouse to the screen point of a world position.</summary>

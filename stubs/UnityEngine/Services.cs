@@ -45,7 +45,8 @@ namespace UnityEngine
 	public static class Screen
 	{
 		public static int width = 1136, height = 640;
-		public static int sleepTimeout;
+		static int _sleepTimeout;
+		public static int sleepTimeout { get { return _sleepTimeout; } set { _sleepTimeout = value; Console.WriteLine("Screen sleep timeout " + value); } }
 		public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
 	}
 
@@ -72,7 +73,7 @@ namespace UnityEngine
 	public static class iPhoneUtils
 	{
 		public static int vibrations;
-		public static void Vibrate() { vibrations++; }
+		public static void Vibrate() { vibrations++; Console.WriteLine("Vibrate"); }
 	}
 
 	public class Texture : Object { }
