@@ -243,5 +243,11 @@ public class BurnGroundScript : GroundScript {
 		m_fGroundType = Data.x;			// Get Type
 		m_fCountGround = Data.y;		// Get Count
 		m_fActiveLoop = Data.z;
+		// A block handed back mid-break, 25 units behind the camera, comes back whole too.
+		m_fTime = 0.0f;
+		m_bDestroyBurnBlock = false;
+		ChildLeft.transform.localPosition = new Vector3(-1.417f, -0.007f, 0.0f);
+		ChildCen.transform.localPosition = new Vector3(-0.113f, -0.007f, 0.0f);
+		ChildRight.transform.localPosition = new Vector3(1.242f, -0.007f, 0.0f);
 	}
 }

@@ -1469,14 +1469,14 @@ public class ChicController : MonoBehaviour {
 			
 			
 			// Type 0 catches the chick only if m_bObjUp is false.
-			if (EnemyCtrl.m_fType == 0) {
+			if (EnemyCtrl != null && EnemyCtrl.m_fType == 0) {
 				
 				if (!EnemyCtrl.m_bObjUp) {
 					ChicController.m_bCatched = true;
 				}
 				
 			}
-			else if (EnemyCtrl.m_fType == 3) {
+			else if (EnemyCtrl != null && EnemyCtrl.m_fType == 3) {
 				
 				m_bEvadeBasket = false;
 				

@@ -319,8 +319,13 @@ public class GamePlayTests : IDisposable
 		var bomb = Run.Floor.OilBomb[0];
 		bomb.transform.position = new Vector3(chick.transform.position.x + 0.5f, -1.7f, -2.8f);
 		bomb.SendMessage("GetDataEnemy", new Vector3(2, 0, 1));
-		Run.Until(() => ChicController.Dead, 4);
+		var output = new System.IO.StringWriter();
+		var console = Console.Out;
+		Console.SetOut(output);
+		try { Run.Until(() => ChicController.Dead, 4); }
+		finally { Console.SetOut(console); }
 		Assert.True(ChicController.Dead);
+		Assert.DoesNotContain("Exception", output.ToString());
 		Assert.Equal(bomb.transform.position.x, chick.transform.position.x, 3);
 		Assert.Equal(-5f, chick.transform.position.y, 1);
 	}

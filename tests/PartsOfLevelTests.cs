@@ -130,6 +130,22 @@ public class PartsOfLevelTests
 	}
 
 	[Fact]
+	public void ABurnedPlatformPassedMidBreakComesBackWholeAndBobs()
+	{
+		Kitchen.Load(1);
+		var b = (BurnGroundScript)FirstPlatform(p => p is BurnGroundScript);
+		Land(b);
+		for (int i = 0; i < 30 && !b.m_bDestroyBurnBlock; i++) Engine.Step();
+		Kitchen.Fly(() => b.transform.position == PlatformPark, 5);
+		Assert.True(b.m_bDestroyBurnBlock);
+		Kitchen.Fly(() => b.transform.position.x > Kitchen.CamX);
+		Kitchen.Hold(1.5f);
+		Assert.InRange(b.transform.position.y, -3f, -0.85f);
+		Assert.Equal(new Vector3(-1.417f, -0.007f, 0), b.ChildLeft.transform.localPosition);
+		Assert.Equal(new Vector3(1.242f, -0.007f, 0), b.ChildRight.transform.localPosition);
+	}
+
+	[Fact]
 	public void TheForkDropsRisesWaitsFourSecondsAndIsHandedBack()
 	{
 		Kitchen.Load(8);
