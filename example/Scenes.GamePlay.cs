@@ -8,9 +8,9 @@ public static partial class Scenes
 {
 	static void GamePlay()
 	{
-		// The camera looks along +z from z -30; the view spans 20 units high.
+		// The camera looks along +z from z -30; the view spans 18 units high, so what the game parks 10 above or below it is out of the view.
 		var camera = MainCamera(3, 2, -30);
-		camera.orthographicSize = 10;
+		camera.orthographicSize = 9;
 		var cam = camera.gameObject;
 		// A child of the camera at a place relative to it.
 		System.Func<string, float, float, float, GameObject> onCam = (name, x, y, z) => Make(name, 3 + x, 2 + y, -30 + z, parent: cam);

@@ -330,9 +330,12 @@ public class GamePlayTests : IDisposable
 		Assert.Equal(-5f, chick.transform.position.y, 1);
 	}
 
-	[Fact]
-	public void DeathInTheOilSavesTheTotalsAndHighScoreAndShowsTheGameOverPanel()
+	[Theory]
+	[InlineData(RuntimePlatform.IPhonePlayer)]
+	[InlineData(RuntimePlatform.Android)]
+	public void DeathInTheOilSavesTheTotalsAndHighScoreAndShowsTheGameOverPanel(RuntimePlatform platform)
 	{
+		Application.platform = platform;
 		var chick = Run.Start(("m_nSumScore", 10), ("m_nSumCountDeaded", 49), ("m_nHighScore", 6), ("m_nChooseNever", 1));
 		Play.Find("StartPlatform").SendMessage("SetScore", 7f);
 		Run.Until(() => chick.m_nScore == 7);
@@ -350,7 +353,8 @@ public class GamePlayTests : IDisposable
 		Assert.True(chick.m_bEndingWave);
 		Assert.Equal(-1.2f, T("TryAgain2").position.y, 2);
 		Assert.Equal(-1.11f, T("BackMenu").position.y, 2);
-		Assert.Equal(2.8f, T("Gamecenter").localPosition.y, 2);
+		if (platform == RuntimePlatform.Android) Assert.False(Engine.Aim("Gamecenter"));
+		else Assert.Equal(2.8f, T("Gamecenter").localPosition.y, 2);
 		Assert.Equal(0.6f, T("NewHighScore").localPosition.y, 2);
 	}
 
