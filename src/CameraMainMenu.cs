@@ -185,7 +185,7 @@ public class CameraMainMenu : MonoBehaviour {
             }
 
             if(RunCamera)
-                if (transform.position != new Vector3(0 + (MainMenuScript.m_nPageACM * 10), -20.1f, -5.77f))
+                if (transform.position != new Vector3(0, -20.1f, -5.77f))
                     transform.position = Vector3.MoveTowards(transform.position, new Vector3(0, -20.1f, -5.77f), 50 * Time.deltaTime);
 
             // Above y=-20, the screen first fades to white. The camera may move only once alpha

@@ -166,9 +166,8 @@ public class MainMenuScript : MonoBehaviour {
 		m_nCheckSFX = PlayerPrefs.GetInt ("m_nCheckSFX");
 		m_nCheckMute = PlayerPrefs.GetInt ("m_nCheckMute");
 		m_nCheckBGM = PlayerPrefs.GetInt ("m_nCheckBGM");
-		// Both back buttons take z from element 0, so they share a depth.
 		ButtonBackOption[0].transform.position = new Vector3 (ButtonBackOption[0].transform.position.x , -3 , ButtonBackOption[0].transform.position.z);
-		ButtonBackOption[1].transform.position = new Vector3 (ButtonBackOption[1].transform.position.x , -3 , ButtonBackOption[0].transform.position.z);
+		ButtonBackOption[1].transform.position = new Vector3 (ButtonBackOption[1].transform.position.x , -3 , ButtonBackOption[1].transform.position.z);
 		
 		if(ratio < 1.4f)
 		{
@@ -762,7 +761,9 @@ public class MainMenuScript : MonoBehaviour {
 			}
 			
 			
-			if(Input.GetKeyDown(KeyCode.Escape))
+			// Not before the camera is back from the achievements board (y -0.05), where the
+			// background it left behind rejoins it and the white fade clears.
+			if(Input.GetKeyDown(KeyCode.Escape) && Camera.main.transform.position.y >= -0.05f)
 			{
 				if(m_nCheckMute == 1 && m_nCheckSFX == 1)
 				{
@@ -932,8 +933,7 @@ public class MainMenuScript : MonoBehaviour {
 								m_nCheckSFX = PlayerPrefs.GetInt("m_nCheckSFX");
 							}
 						}
-						// Muting turns off both channels, but only the mute flag is saved. The BGM
-						// and SFX keys keep their old values until Start re-derives them.
+						// Muting turns off both channels and saves all three flags.
 						if(Check.collider.name == "MuteCircle" || Check.collider.name == "MuteOn" || Check.collider.name == "MuteOFF")
 						{
 							if(m_nCheckMute == 1)
@@ -942,6 +942,8 @@ public class MainMenuScript : MonoBehaviour {
 								m_nCheckBGM = 0;
 								m_nCheckSFX = 0;
 								PlayerPrefs.SetInt("m_nCheckMute" , m_nCheckMute);
+								PlayerPrefs.SetInt("m_nCheckSFX" , m_nCheckSFX);
+								PlayerPrefs.SetInt("m_nCheckBGM" , m_nCheckBGM);
 								m_nCheckMute = PlayerPrefs.GetInt("m_nCheckMute");
 							}
 							else if (m_nCheckMute == 0)

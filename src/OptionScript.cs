@@ -29,7 +29,7 @@ public class OptionScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		ButtonBackOption[0].transform.position = new Vector3 (ButtonBackOption[0].transform.position.x,-3.0f,ButtonBackOption[0].transform.position.z);
-		ButtonBackOption[1].transform.position = new Vector3 (ButtonBackOption[1].transform.position.x,-3.0f,ButtonBackOption[0].transform.position.z);
+		ButtonBackOption[1].transform.position = new Vector3 (ButtonBackOption[1].transform.position.x,-3.0f,ButtonBackOption[1].transform.position.z);
 		
 		// -8.5 is the start of the credit scroll and the point it wraps back to.
 		Credit.transform.position = new Vector3 (Credit.transform.position.x,-8.5f,Credit.transform.position.z);

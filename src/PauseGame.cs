@@ -112,7 +112,7 @@ public class PauseGame : MonoBehaviour {
 			m_gObjectPause[4].transform.position = new Vector3 (m_gObjectPause[4].transform.position.x, 2.31f, m_gObjectPause[4].transform.position.z);
 			m_gObjectPause[5].transform.position = new Vector3 (m_gObjectPause[5].transform.position.x, -1.59f, m_gObjectPause[5].transform.position.z);
 		}
-		else if (Input.GetKeyDown (KeyCode.Escape) && !ChicController.Dead && ChicController.m_bStartTouch && m_bIsPause && !m_bTutorials && !m_bCheckEscTutorials) {
+		else if (Input.GetKeyDown (KeyCode.Escape) && !ChicController.Dead && ChicController.m_bStartTouch && m_bIsPause && !m_bTutorials && !m_bCheckEscTutorials && !m_bBackMenu) {
 			
 			if(m_nCheckMute == 1 && m_nCheckSFX == 1){
 				SoundClick.Play ();
@@ -162,7 +162,7 @@ public class PauseGame : MonoBehaviour {
 					m_bShowAds = false;
 					m_fTimeShowAds=0f;
 					// Only raises the flag; leaving for the menu is up to whoever reads
-					// m_bBackMenu.
+					// m_bBackMenu. From then on Resume and Escape no longer resume.
 					m_bBackMenu = true;
 				}
 
@@ -180,7 +180,7 @@ public class PauseGame : MonoBehaviour {
 					m_gObjectPause[5].transform.position = new Vector3 (m_gObjectPause[5].transform.position.x, 40, m_gObjectPause[5].transform.position.z);
 
 				}
-				if (hitObject.collider.name == "Resume" && !m_bTutorials) {
+				if (hitObject.collider.name == "Resume" && !m_bTutorials && !m_bBackMenu) {
 					
 					if(m_nCheckMute == 1 && m_nCheckSFX == 1){
 						SoundClick.Play ();

@@ -1,22 +1,25 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System;
 
 public class ScriptGameCenterConrol : MonoBehaviour {
 
 	private List<GameCenterAchievementMetadata> achievementMetadata;
 	private List<GameCenterLeaderboard> leaderboards;
 	bool CheckUpdate;
+	Action<List<GameCenterAchievementMetadata>> onAchievementMetadataLoaded;
+	Action<List<GameCenterLeaderboard>> onCategoriesLoaded;
 	void Start () {
 		if(Application.platform == RuntimePlatform.IPhonePlayer){
 			// Handlers and authentication are set up only in scene 0. Elsewhere both lists stay
 			// null, so reporting keeps retrying.
 			if(Application.loadedLevel == 0){
-				GameCenterManager.achievementMetadataLoaded += (List<GameCenterAchievementMetadata> achievementMetadata) => {
+				GameCenterManager.achievementMetadataLoaded += onAchievementMetadataLoaded = (List<GameCenterAchievementMetadata> achievementMetadata) => {
 					this.achievementMetadata = achievementMetadata;
 				};
 			
-				GameCenterManager.categoriesLoaded += (List<GameCenterLeaderboard> leaderboards) => {
+				GameCenterManager.categoriesLoaded += onCategoriesLoaded = (List<GameCenterLeaderboard> leaderboards) => {
 					this.leaderboards = leaderboards;
 				};
 			
@@ -25,6 +28,12 @@ public class ScriptGameCenterConrol : MonoBehaviour {
 			}
 			StartCoroutine(UpdateAcheiveGameCenter());
 		}
+	}
+
+	// The events are static and outlive the scene, so this visit's handlers leave with it.
+	void OnDestroy () {
+		GameCenterManager.achievementMetadataLoaded -= onAchievementMetadataLoaded;
+		GameCenterManager.categoriesLoaded -= onCategoriesLoaded;
 	}
 
 	void Update () {

@@ -503,7 +503,12 @@ public class GamePlayTests : IDisposable
 		Engine.Press(KeyCode.Escape);
 		Engine.Tap("Menu");
 		Assert.True(PauseGame.m_bBackMenu);
-		Engine.Run(0.8f);
+		// Menu is taken: Resume and Escape in the second before the menu loads don't resume.
+		Engine.Tap("Resume");
+		Assert.True(PauseGame.m_bIsPause);
+		Engine.Press(KeyCode.Escape);
+		Assert.True(PauseGame.m_bIsPause);
+		Engine.Run(0.75f);
 		Assert.Equal("GamePlay", Application.loadedLevelName);
 		Engine.Run(0.3f);
 		Assert.Equal("MainMenu", Application.loadedLevelName);

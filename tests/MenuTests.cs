@@ -154,14 +154,15 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void MuteSavesOnlyItsFlagAndBgmOnUnmutesLeavingSfxOff()
+	public void MuteSavesAllThreeFlagsAndBgmOnUnmutesLeavingSfxOff()
 	{
 		Options();
 		Engine.Tap("MuteCircle");
-		Assert.Equal(1, PlayerPrefs.GetInt("m_nCheckBGM"));
+		Assert.Equal(0, PlayerPrefs.GetInt("m_nCheckBGM"));
 		Assert.Equal(10f, At("BGMCheck").y);
 		Engine.Tap("BGMCross");
 		Assert.Equal(1, PlayerPrefs.GetInt("m_nCheckMute"));
+		Assert.Equal(0, PlayerPrefs.GetInt("m_nCheckSFX"));
 		Assert.Equal(-2f, At("MuteOn").z);
 		Assert.Equal(-2f, At("SFXCross").z);
 	}
@@ -289,6 +290,15 @@ public class MenuTests
 		Engine.Run(1f);
 		Assert.True(fade.color.a < 0.05f);
 		Assert.True(MainMenuScript.m_bParentCamera);
+		// A second Escape while the camera climbs back is not taken: the background rejoins it first.
+		Engine.Press(KeyCode.Escape);
+		Engine.Run(0.5f);
+		Engine.Press(KeyCode.Escape);
+		Engine.Run(2f);
+		Assert.InRange(Cam.x, -0.01f, 0.01f);
+		Engine.Press(KeyCode.Escape);
+		Engine.Run(2f);
+		Assert.True(Engine.Aim("BG"));
 	}
 
 	[Theory]
@@ -354,6 +364,10 @@ public class MenuTests
 		ForgetGameCenter();
 		Engine.Run(6f);
 		Assert.Empty(GameCenterBinding.reportedScores);
+		// Back in scene 0: the first visit's handlers left the static events with its scene.
+		Title(false);
+		foreach (string loaded in new[] { "achievementMetadataLoaded", "categoriesLoaded" })
+			Assert.Single(((System.Delegate)typeof(GameCenterManager).GetField(loaded, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null)).GetInvocationList());
 	}
 
 	[Fact]

@@ -178,7 +178,7 @@ namespace UnityEngine
 
 		static void Forget(Component c)
 		{
-			if (c is MonoBehaviour b) { behaviours.Remove(b); coroutines.RemoveAll(co => co.owner == b); }
+			if (c is MonoBehaviour b) { if (b.awoken) Call(b, "OnDestroy"); behaviours.Remove(b); coroutines.RemoveAll(co => co.owner == b); }
 			if (c is Rigidbody r) bodies.Remove(r);
 			if (c is Collider col) { colliders.Remove(col); Physics.Forget(col); }
 			if (c is Renderer ren) renderers.Remove(ren);
