@@ -4,8 +4,8 @@ public class StartGame : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// -1 is Unity's SleepTimeout.NeverSleep, so the screen stays awake while the game runs.
-		Screen.sleepTimeout = -1;
+		// The screen stays awake while the game runs.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	// Update is called once per frame

@@ -50,6 +50,8 @@ namespace UnityEngine
 		public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
 	}
 
+	public static class SleepTimeout { public const int NeverSleep = -1; }
+
 	public enum RuntimePlatform { IPhonePlayer, Android }
 
 	public static class Application
