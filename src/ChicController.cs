@@ -744,9 +744,9 @@ public class ChicController : MonoBehaviour {
 				m_objPcBoost.transform.rotation = Quaternion.Euler(0,0,-m_fRotateBoost);
 				
 				
-				// The boost lasts 4.3982296 s, which is 1.4π. It then ends with an upward launch
+				// The boost lasts 1.4π s, about 4.4 s. It then ends with an upward launch
 				// of 15 and turns physics back on.
-				if (m_fBoostTime >= 4.3982296f) {
+				if (m_fBoostTime >= Mathf.PI * 1.4f) {
 					
 					m_fBoostTime = 0;
 					HelperScript.m_bGetHelper = false;
@@ -902,7 +902,7 @@ public class ChicController : MonoBehaviour {
 			timedead+=Time.deltaTime * 3f;
 			// The dead chick follows one sine cycle: timedead rises at 3 per second until it
 			// reaches 2π, which takes about 2.1 s. Gravity is then turned off.
-			if (timedead >= 6.2831855f) {
+			if (timedead >= Mathf.PI * 2) {
 				m_bDeadByOil = false;
 				rigidbody.useGravity = false;
 			}
