@@ -20,7 +20,7 @@ public class FPS : MonoBehaviour {
 		time += Time.deltaTime;
 		if(time > 1.0)
 		{
-		   fps = (float)count;
+		   fps = count;
 		   time -= 1;
 		   guiText.text = "FPS : " + count;
 		   count = 0;
