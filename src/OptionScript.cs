@@ -16,7 +16,7 @@ public class OptionScript : MonoBehaviour {
 	public GameObject Credit;
 	public AudioSource SoundClick;
 	private float m_fTimeCount;
-	private bool m_fTimeActive;
+	private bool m_bTimeActive;
 	private bool m_bGoToCredit;
 	private bool m_bCheckMove;
 	/// <summary>
@@ -106,7 +106,7 @@ public class OptionScript : MonoBehaviour {
 					}
 				}
 	
-				if(m_fTimeActive == true)
+				if(m_bTimeActive == true)
 				{
 						m_fTimeCount += Time.deltaTime;
 						// Gives the click sound half a second before MainMenu loads.
@@ -114,7 +114,7 @@ public class OptionScript : MonoBehaviour {
 						{	
 								Application.LoadLevel("MainMenu");
 								m_fTimeCount = 0.0f;
-								m_fTimeActive = false;
+								m_bTimeActive = false;
 						}
 				}
 				if(Input.GetMouseButtonDown(0) && m_bCheckMove == false)
@@ -131,7 +131,7 @@ public class OptionScript : MonoBehaviour {
 							if(rayHitH.collider.name == "BackButton" || rayHitH.collider.name == "BackCircle")
 							{
 								SoundClick.Play();
-								m_fTimeActive = true;
+								m_bTimeActive = true;
 								PlayerPrefs.SetInt("m_nCheckSFX",m_nCheckSFX);
 								PlayerPrefs.SetInt("m_nCheckBGM",m_nCheckBGM);
 								PlayerPrefs.SetInt("m_nCheckMute",m_nCheckMute);

@@ -19,8 +19,8 @@ public class ScriptSinGraph : MonoBehaviour {
 	{
 		// Half the range is the amplitude and the midpoint is the offset, so the result stays in
 		// [fMin, fMax]; for -1 and 1 it is plain sin.
-		float m_fVal1 = ( fMax - fMin ) / 2;
-		float m_fVal2 = ( fMax + fMin ) / 2;
-		return    Mathf.Sin( fValue ) * m_fVal1 + m_fVal2 ;
+		float fAmplitude = ( fMax - fMin ) / 2;
+		float fMiddle = ( fMax + fMin ) / 2;
+		return    Mathf.Sin( fValue ) * fAmplitude + fMiddle ;
 	}
 }
